@@ -1,0 +1,9 @@
+namespace GisCore
+{
+    public interface IGisMainForm
+    {
+        void Init(IMEFManager mefManager);
+
+        IMEFManager MefManager { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GisCore
+{
+    public enum MenuControlType
+    {
+        Ribbon,
+        ApplicationMenu,
+        ContextRibbon,
+        SlidePanel
+    }
+}

@@ -1,0 +1,9 @@
+namespace GisCore.PluginInterfaces
+{
+    public interface IPluginWindow
+    {
+        string Title { get; }
+
+        bool IsMap { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GisCore.PluginProperties
+{
+    public interface IOptionsWindow
+    {
+        bool IsOkCancelEnabled { get; set; }
+    }
+}
