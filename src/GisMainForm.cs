@@ -54,16 +54,16 @@ namespace GisMainFormCore
         #region Private members
         private void SetRibbonButtons()
         {
-            var defaultLayout = _controlManager.GetMenuControl(typeof(DefaultLayoutRibbonButton)) as DefaultLayoutRibbonButton;
-            if( defaultLayout != null && defaultLayout.Control is Telerik.Windows.Controls.RadRibbonButton )
-                (defaultLayout.Control as Telerik.Windows.Controls.RadRibbonButton).Command = new RelayCommand(new System.Action<object>((p) => _dockManager.SetDefaultLayout()));
+            var defaultLayout = _controlManager.GetMenuControl(typeof(DefaultLayoutRibbonButton));
+            if( defaultLayout != null && defaultLayout.Control is Telerik.Windows.Controls.RadRibbonButton defaultLayoutButton )
+                defaultLayoutButton.Command = new RelayCommand((p) => _dockManager.SetDefaultLayout());
 
             var userLayout = _controlManager.GetMenuControl(typeof(UserLayoutRibbonButton)) as UserLayoutRibbonButton;
             if (userLayout != null)
             {
-                userLayout.SaveMenuItem.Command = new RelayCommand(new System.Action<object>((p) => _dockManager.SaveUserLayout()));
+                userLayout.SaveMenuItem.Command = new RelayCommand((p) => _dockManager.SaveUserLayout());
                 // Load stays disabled until a saved user layout exists.
-                userLayout.LoadMenuItem.Command = new RelayCommand(new System.Action<object>((p) => _dockManager.LoadUserLayout()), new System.Predicate<object>((p) => _dockManager.UserLayoutExist));                
+                userLayout.LoadMenuItem.Command = new RelayCommand((p) => _dockManager.LoadUserLayout(), (p) => _dockManager.UserLayoutExist);                
             }
         }
         #endregion
