@@ -65,8 +65,7 @@ namespace GisMainFormCore
         {
             // Matches the exact runtime type only; a subclass of the requested type is not
             // returned. Returns null when no control of that type was imported.
-            MenuControl result = _menuControls.FirstOrDefault((mc) => mc.GetType() == type);
-            return result;
+            return _menuControls.FirstOrDefault((mc) => mc.GetType() == type);
         }
 
         #endregion
@@ -125,9 +124,9 @@ namespace GisMainFormCore
                         ribbonParent = _ribbonControl.ApplicationMenu;
                         break;
                     case MenuControlType.ContextRibbon:
-                        if ( item.Control is Telerik.Windows.Controls.RadRibbonContextualGroup)
+                        if ( item.Control is RadRibbonContextualGroup contextualGroup)
                         {
-                            _ribbonControl.AppRibbon.ContextualGroups.Add(item.Control as Telerik.Windows.Controls.RadRibbonContextualGroup);
+                            _ribbonControl.AppRibbon.ContextualGroups.Add(contextualGroup);
                         }
                         // Contextual groups and slide panel controls never enter the retry list; a
                         // contextual group whose control is not a RadRibbonContextualGroup is
@@ -216,13 +215,12 @@ namespace GisMainFormCore
 
             Control result = null;
 
-            if (parent is ItemsControl)
+            if (parent is ItemsControl itemsControl)
             {
-                foreach (var item in (parent as ItemsControl).Items)
+                foreach (var item in itemsControl.Items)
                 {
-                    if( item is Control )
+                    if( item is Control control )
                     {
-                        var control = (item as Control);
                         if (control.Name == name)
                         {
                             result = control;
@@ -231,7 +229,7 @@ namespace GisMainFormCore
                         {
                             if (recursive)
                             {
-                                result = GetControlByName(name, item as Control, true);
+                                result = GetControlByName(name, control, true);
                             }
                         }
 
@@ -252,7 +250,7 @@ namespace GisMainFormCore
             {
                 _ribbonControl.Dispatcher.Invoke(new Action(() =>
                     {
-                        // Rooted controls sort first (false before true), then shorter paths, so
+                        // Unrooted controls sort first (false before true), then shorter paths, so
                         // parents tend to be attached before their children and fewer retry passes
                         // are needed. Index and name make the order repeatable.
                         var menuControlArray = _menuControls.OrderBy(c => c.IsRooted())
@@ -274,10 +272,8 @@ namespace GisMainFormCore
                         {
                             if (g.Key == _ribbonControl) return;
 
-                            if (g.Key is ItemsControl)
+                            if (g.Key is ItemsControl parent)
                             {
-                                var parent = g.Key as ItemsControl;
-
                                 //register index greather than group count
                                 g.Where(c => c.Registration.Index > g.Count()).OrderBy(c => c.Registration.Index).
                                     ForEach(c =>
