@@ -48,8 +48,7 @@ namespace GisMainFormCore
                            object[] attrs = property.GetCustomAttributes(typeof(BrowsableAttribute), false);
                            if (attrs != null && attrs.Length > 0)
                            {
-                               BrowsableAttribute ba = (attrs[0] as BrowsableAttribute);
-                               if (ba.Browsable)
+                               if (((BrowsableAttribute)attrs[0]).Browsable)
                                {
                                    browsable = true;
                                    break;
@@ -115,10 +114,10 @@ namespace GisMainFormCore
             pluginPropertiesPanel.Children.Clear();
             
             object selected = pluginList.SelectedItem;
-            if (!(selected is TextBlock))
+            if (!(selected is TextBlock textBlock))
                 return;
 
-            OptionTransaction transaction = (OptionTransaction)(selected as TextBlock).Tag;
+            OptionTransaction transaction = (OptionTransaction)textBlock.Tag;
 
             // A plugin's own editor is used when it provides one; otherwise the shared property
             // grid shows the copy.
@@ -138,9 +137,8 @@ namespace GisMainFormCore
             logger.Info("Options OK click");
             foreach (var p in pluginList.Items)
             {
-                if( p is TextBlock && (p as TextBlock).Tag is OptionTransaction )
+                if( p is TextBlock textBlock && textBlock.Tag is OptionTransaction transaction )
                 {
-                    OptionTransaction transaction = ((p as TextBlock).Tag as OptionTransaction);
                     // The copy is always written back to the original, edited or not, and then
                     // everything is saved once.
                     transaction.Original.Update(transaction.Copy );
